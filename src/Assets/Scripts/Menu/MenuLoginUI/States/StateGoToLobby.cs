@@ -1,0 +1,28 @@
+using System;
+using Assets.Scripts.FSM;
+
+namespace Assets.Scripts.Menu.MenuLoginUI.States
+{
+    sealed class StateGoToLobby : AbstractState
+    {
+        public override Action OnEnterAction
+        {
+            get
+            {
+                return () =>
+                {
+                    MonoSingleton<GameStateManager>.ins.ChangeToState(typeof(GS_Lobby));
+
+                    Singleton<MenuConnecting>.ins.Unload();
+                    Parent.Uninit();
+                    Singleton<MenuLogin>.ins.Unload();
+                };
+            }
+        }
+
+        public override Action OnUpdateAction
+        {
+            get { return null; }
+        }
+    }
+}

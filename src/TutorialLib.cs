@@ -1,0 +1,14 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+public class TutorialLib : MonoSingleton<TutorialLib>
+{
+    public bool m_extendListView = false;
+    public List<TutorialCommand> m_tutorialList = new List<TutorialCommand>();
+
+    public TutorialCommand Find(string id)
+    {
+        // Linear search returning the first match, or null; duplicate ids hide the later entries.
+        return m_tutorialList.Find(x => x.m_data.m_id == id);
+    }
+}
