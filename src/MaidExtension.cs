@@ -1,5 +1,4 @@
 using UnityEngine;
-using ExitGames.Client.Photon;
 
 /// <summary>
 /// Maid extension 内含边个主动克制边个主性的处理规则 

@@ -1,0 +1,65 @@
+using System.Collections.Generic;
+using ProtoBuf;
+using CodeTitans.JSon;
+
+/// <summary>
+/// One reward of a reward list: its type, the item or maid id, and how many.
+/// </summary>
+public class CKReward
+{
+	public int type;
+	public int id;
+	public int count;
+}
+
+/// <summary>
+/// What the tables call a skill effect and a skill buff have in common.
+/// </summary>
+public interface IEffectOrBuff
+{
+	int id { get; set; }
+	int target { get; set; }
+	int number { get; set; }
+	float paramX { get; set; }
+	float paramY { get; set; }
+	float paramA { get; set; }
+	float paramB { get; set; }
+	int number2 { get; set; }
+}
+
+/// <summary>
+/// The base of the state a unit carries through one battle; the fight's rules derive their states
+/// from it.
+/// </summary>
+public class BattleUnitState
+{
+	public BattleUnit m_unit;
+}
+
+/// <summary>
+/// One unit's act in a battle round: who acted, with which skill, on whom.
+/// </summary>
+[ProtoContract, JSonSerializable]
+public class BattleAction
+{
+	[ProtoMember(1), JSonMember(SuppressThrowWhenMissing = true)]
+	public long m_actorGuid;
+	[ProtoMember(2), JSonMember(SuppressThrowWhenMissing = true)]
+	public int m_skillID;
+	[ProtoMember(3), JSonMember(SuppressThrowWhenMissing = true)]
+	public long[] m_targetGuids;
+}
+
+/// <summary>
+/// One carriage of the player's maid bus as the server reports it: its region and the maids aboard.
+/// </summary>
+[ProtoContract, JSonSerializable]
+public class CarriageInfo
+{
+	[ProtoMember(1), JSonMember(SuppressThrowWhenMissing = true)]
+	public int id;
+	[ProtoMember(2), JSonMember(SuppressThrowWhenMissing = true)]
+	public int region;
+	[ProtoMember(3), JSonMember(SuppressThrowWhenMissing = true)]
+	public long[] maids;
+}
