@@ -63,3 +63,29 @@ public class CarriageInfo
 	[ProtoMember(3), JSonMember(SuppressThrowWhenMissing = true)]
 	public long[] maids;
 }
+
+/// <summary>
+/// The guard NPC's record in the login-info reply: its id and the fights it won and lost.
+/// </summary>
+[ProtoContract, JSonSerializable]
+public class RespGetMaidNPC
+{
+	[ProtoMember(1), JSonMember]
+	public int nMaidID;
+	[ProtoMember(2), JSonMember]
+	public int nSucceed;
+	[ProtoMember(3), JSonMember]
+	public int nFailed;
+}
+
+/// <summary>
+/// The bundle server's list of bundles (BundleInfo.bytes).
+/// </summary>
+[ProtoContract]
+public class BundleInfo
+{
+	[ProtoMember(1)]
+	public int version;
+	[ProtoMember(2)]
+	public string[] bundles;
+}

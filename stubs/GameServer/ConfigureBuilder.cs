@@ -14,19 +14,25 @@ namespace GameServer
             {
                 conf.version = version.Value;
             }
-            using (MemoryStream stream = new MemoryStream())
-            {
-                ProtoBuf.Serializer.Serialize(stream, conf);
-                return CLZF2.Compress(stream.ToArray());
-            }
+            return Pack(conf);
         }
 
         /// <summary>Writes Configure.bytes and ConfigureVersion.txt made from the JSON file into a folder.</summary>
         public static void Write(string jsonPath, string folder)
         {
-            string json = File.ReadAllText(jsonPath);
-            File.WriteAllBytes(Path.Combine(folder, "Configure.bytes"), Build(json));
-            File.WriteAllText(Path.Combine(folder, "ConfigureVersion.txt"), json.FromJSonString<StaticConfigure>().version.ToString());
+            StaticConfigure conf = File.ReadAllText(jsonPath).FromJSonString<StaticConfigure>();
+            Directory.CreateDirectory(folder);
+            File.WriteAllBytes(Path.Combine(folder, "Configure.bytes"), Pack(conf));
+            File.WriteAllText(Path.Combine(folder, "ConfigureVersion.txt"), conf.version.ToString());
+        }
+
+        private static byte[] Pack(StaticConfigure conf)
+        {
+            using (MemoryStream stream = new MemoryStream())
+            {
+                ProtoBuf.Serializer.Serialize(stream, conf);
+                return CLZF2.Compress(stream.ToArray());
+            }
         }
     }
 }
