@@ -37,8 +37,6 @@ public class PlayerInfo
 		PlayerInfo info = new PlayerInfo();
 		info.profile.name = "Local";
 		info.profile.lv = 1;
-		info.profile.missionChapter = 2;
-		info.profile.dtUseAPTime = ServerTime.Now;
 		return info;
 	}
 }

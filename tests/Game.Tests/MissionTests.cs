@@ -1,4 +1,5 @@
 using System.Linq;
+using SimpleJson;
 using Xunit;
 
 namespace Game.Tests
@@ -56,6 +57,35 @@ namespace Game.Tests
                 Assert.True(menu.IsLocked);
                 Assert.Equal(string.Format(Localization.instance.Get("Mission_Lock2"), 99,
                     Localization.instance.Get("ITEM_NAME_101") + " " + Localization.instance.Get("ITEM_NAME_102")), menu.LockText);
+            }
+        }
+
+        [Fact]
+        public void AnExplorationStepReturnsToItsStateAndReportsItsFinish()
+        {
+            using (Harness h = new Harness())
+            {
+                h.SignIn("bob", "1234");
+                Assert.True(h.RunUntilState<GS_Lobby>());
+                h.Server.Routes["area.missionHandler.startMission"] = req =>
+                {
+                    JsonObject reply = GameServer.Server.Ok();
+                    reply["entityDataArray"] = new JsonArray { new JsonObject { { "state", 1 }, { "type", 3 }, { "level", 4 }, { "stage", 2 } } };
+                    return reply;
+                };
+                h.Server.Routes["area.missionHandler.finishEntity"] = req =>
+                {
+                    JsonObject reply = GameServer.Server.Ok();
+                    reply["action"] = (int)E_EntityFinishAction.Action_MissionFinished;
+                    return reply;
+                };
+                PlayerInfoManager.ins.MissionEngine.StartCurrentMission();
+                Assert.True(h.RunUntilState<GS_Explore>());
+                GS_Explore explore = (GS_Explore)h.Game.CurState;
+                Assert.Equal(4, explore.Level);
+                explore.Leave();
+                Assert.IsType<GS_Lobby>(h.Game.CurState);
+                Assert.True(h.RunUntil(() => Singleton<MenuMissionResult>.ins.IsShown));
             }
         }
 
