@@ -70,7 +70,6 @@ public enum E_MaidGrowthIndex
 
 public enum E_NPCType
 {
-	Normal = 0,
 	SocialBoss = 1,
 }
 
@@ -86,12 +85,10 @@ public enum E_SkillType
 	PassiveMajou = 2,
 	ActiveCombo = 3,
 	PassiveCombo = 4,
-	Leader = 5,
 }
 
 public enum ALCHEMY_SKILL_TYPE
 {
-	TYPE_NORMAL = 1,
 	TYPE_COMBO = 2,
 }
 
@@ -102,7 +99,6 @@ public enum E_TutorialType
 
 public enum E_BattleAssistType
 {
-	None = 0,
 	NPC = 1,
 }
 
@@ -127,7 +123,6 @@ public enum E_ConnectionState
 /// </summary>
 public enum E_SignalType
 {
-	OnLogin,
 	OnGetFPEX,
 	OnGetLoginInfo,
 	OnMissionInfo,

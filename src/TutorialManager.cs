@@ -1,4 +1,3 @@
-using System;
 
 /// <summary>
 /// Plays a tutorial step from TutorialLib; the callback runs once the player has tapped through it.
