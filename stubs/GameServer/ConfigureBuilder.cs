@@ -26,7 +26,8 @@ namespace GameServer
             File.WriteAllText(Path.Combine(folder, "ConfigureVersion.txt"), conf.version.ToString());
         }
 
-        private static byte[] Pack(StaticConfigure conf)
+        /// <summary>Configure.bytes of a configuration already read.</summary>
+        public static byte[] Pack(StaticConfigure conf)
         {
             using (MemoryStream stream = new MemoryStream())
             {

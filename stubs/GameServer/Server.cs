@@ -55,8 +55,9 @@ namespace GameServer
             {
                 string json = File.ReadAllText(confPath);
                 Configure = json.FromJSonString<StaticConfigure>();
-                m_bundle["Configure.bytes"] = ConfigureBuilder.Build(json, configureVersion);
-                m_bundle["ConfigureVersion.txt"] = Encoding.UTF8.GetBytes((configureVersion ?? Configure.version).ToString(CultureInfo.InvariantCulture));
+                Configure.version = configureVersion ?? Configure.version;
+                m_bundle["Configure.bytes"] = ConfigureBuilder.Pack(Configure);
+                m_bundle["ConfigureVersion.txt"] = Encoding.UTF8.GetBytes(Configure.version.ToString(CultureInfo.InvariantCulture));
             }
             else
             {
