@@ -128,6 +128,7 @@ public enum E_SignalType
 	OnMissionInfo,
 	OnStartMission,
 	OnFinishEntity,
+	OnSetGuideFlag,
 }
 
 // Enums that the tables only cast their stored numbers to.

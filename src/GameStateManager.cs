@@ -1,4 +1,5 @@
 using System;
+using SimpleJson;
 
 /// <summary>
 /// One state of the game as a whole (start-up, lobby, tutorial, exploration).
@@ -73,7 +74,7 @@ public class GS_Lobby : GameState
 	}
 }
 
-/// <summary>The first tutorial, then the lobby.</summary>
+/// <summary>The first tutorial, then the lobby once the server has been told it was played.</summary>
 public class GS_Tutorial : GameState
 {
 	public const int FIRST_TUTORIAL_ID = 1;
@@ -81,8 +82,14 @@ public class GS_Tutorial : GameState
 	public override void OnEnter(object[] args)
 	{
 		base.OnEnter(args);
-		Singleton<TutorialManager>.ins.StartInMission(FIRST_TUTORIAL_ID,
-			() => MonoSingleton<GameStateManager>.ins.ChangeToState(typeof(GS_Lobby)));
+		Singleton<TutorialManager>.ins.StartInMission(FIRST_TUTORIAL_ID, () =>
+		{
+			// Played through: the lowest tutorial flag is set, and the server keeps it.
+			ProfileInfo profile = Singleton<PlayerInfoManager>.ins.LocalPlayer.profile;
+			profile.tutorialFlag |= 1;
+			MonoSingleton<WWWConnect>.ins.Request("area.playerHandler.setGuideFlag", new JsonObject { { "guideFlag", profile.guideFlag } },
+				E_SignalType.OnSetGuideFlag, reply => MonoSingleton<GameStateManager>.ins.ChangeToState(typeof(GS_Lobby)));
+		});
 	}
 }
 

@@ -1,8 +1,10 @@
 // The engine host's part, and no more: sets the Resources folder and persistentDataPath, makes the
-// GameStateManager and runs frames. As the player it taps the background of the start screen, types
-// the name and password from its arguments and taps login, then runs until the game reaches the lobby
-// or the tutorial, or a message box stops it, or the time limit.
-//   dotnet run --project examples/Host -- NAME PASSWORD
+// GameStateManager and runs frames. As the player it waits until the login screen takes taps (the
+// sign-in service's mask gone, the fade-in over), taps the background, then types the name and
+// password from its arguments (or, with GameDefine's MOBAGE, takes the service's server) and taps
+// login. It taps through the first tutorial when it lands there, and runs until the game reaches the
+// lobby, or a message box stops it, or the time limit.
+//   dotnet run --project examples/Host -- NAME PASSWORD      (with MOBAGE: no arguments)
 using System;
 using System.IO;
 using UnityEngine;
@@ -13,32 +15,43 @@ public static class Program
 
     public static int Main(string[] args)
     {
-        if (args.Length < 1)
+        Resources.Folder = Path.Combine(AppContext.BaseDirectory, "Resources");
+        Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "GameHost");
+        bool service = Singleton<GameDefine>.ins.MOBAGE;
+        if (!service && args.Length < 1)
         {
             Console.Error.WriteLine("usage: Host NAME [PASSWORD]");
             return 2;
         }
-        Resources.Folder = Path.Combine(AppContext.BaseDirectory, "Resources");
-        Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "GameHost");
 
         GameStateManager game = MonoSingleton<GameStateManager>.ins;
-        Engine.RunUntil(() => Singleton<MenuLogin>.ins.m_menuCtrl != null, 10);
-        Engine.RunFrames(2);
+        MenuLogin menu = Singleton<MenuLogin>.ins;
+        MenuMessageBox box = Singleton<MenuMessageBox>.ins;
+        Engine.RunUntil(() => menu.m_menuCtrl != null && !menu.m_menuCtrl.MaskLayout.activeSelf && !menu.IsInputBlocked, MAX_FRAMES);
 
-        UIMenuLogin login = Singleton<MenuLogin>.ins.m_menuCtrl;
+        UIMenuLogin login = menu.m_menuCtrl;
         login.OnClickBackground();
-        login.m_inUserName.text = args[0];
-        login.m_inPassword.text = args.Length > 1 ? args[1] : string.Empty;
+        Engine.RunUntil(() => login.m_tabUsrPwd.isChecked || login.m_tabServerList.isChecked || box.IsShown, MAX_FRAMES);
+        if (!service)
+        {
+            login.m_inUserName.text = args[0];
+            login.m_inPassword.text = args.Length > 1 ? args[1] : string.Empty;
+        }
         login.OnClickLoginButton();
 
-        Engine.RunUntil(() => game.CurState is GS_Lobby || game.CurState is GS_Tutorial
-            || Singleton<MenuMessageBox>.ins.IsShown, MAX_FRAMES);
+        Engine.RunUntil(() => game.CurState is GS_Lobby || game.CurState is GS_Tutorial || box.IsShown, MAX_FRAMES);
+        string tutorial = string.Empty;
+        if (game.CurState is GS_Tutorial)
+        {
+            Singleton<TutorialManager>.ins.OnTap();
+            tutorial = " (the tutorial passed)";
+            Engine.RunUntil(() => game.CurState is GS_Lobby || box.IsShown, MAX_FRAMES);
+        }
         Engine.RunFrames(1);
 
-        string where = game.CurState is GS_Lobby || game.CurState is GS_Tutorial
-            ? game.CurState.GetType().Name
-            : Singleton<MenuMessageBox>.ins.IsShown ? "message box: " + Singleton<MenuMessageBox>.ins.Text : "login screen (time limit)";
+        string where = game.CurState is GS_Lobby ? "GS_Lobby" + tutorial
+            : box.IsShown ? "message box: " + box.Text : game.CurState.GetType().Name + " (time limit)";
         Console.WriteLine("Ended in " + where + " after " + Time.frameCount + " frames.");
-        return game.CurState is GS_Lobby || game.CurState is GS_Tutorial ? 0 : 1;
+        return game.CurState is GS_Lobby ? 0 : 1;
     }
 }

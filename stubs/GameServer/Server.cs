@@ -82,6 +82,7 @@ namespace GameServer
             Routes["connector.entryHandler.login"] = Login;
             Routes["area.friendHandler.getFPEX"] = GetFPEX;
             Routes["area.playerHandler.getLoginInfo"] = GetLoginInfo;
+            Routes["area.playerHandler.setGuideFlag"] = SetGuideFlag;
             AddMissionRoutes();
         }
 
@@ -256,6 +257,14 @@ namespace GameServer
                 reply["maidnpc"] = npc;
             }
             return reply;
+        }
+
+        /// <summary>Keeps the tutorial flags (guideFlag) that the client sends in the player's profile.</summary>
+        private JsonObject SetGuideFlag(JsonObject req)
+        {
+            if (Current == null) return Error("ERR_NOT_SIGNED_IN");
+            Current.profile["guideFlag"] = Int(req, "guideFlag");
+            return Ok();
         }
 
         /// <summary>Makes and registers a player; seed (a Players.json entry) may be null for a new one.</summary>

@@ -83,18 +83,24 @@ namespace Game.Tests
             }
         }
 
-        [Fact]
-        public void SignInThroughTheServiceWithAServerFromTheListAndAnotherFromTheWheel()
+        [Theory]
+        [InlineData(null, null, "Server 2")]   // by user id: 10001 % 2
+        [InlineData("1", "2", "Server 1")]     // the remembered server comes first
+        [InlineData(null, "1", "Server 1")]    // then the newest
+        public void SignInThroughTheServiceWithAServerFromTheListAndAnotherFromTheWheel(string remembered, string latest, string chosen)
         {
             using (Harness h = new Harness(mobage: true))
             {
-                MobageClient.Configure("{\"userId\":\"10001\",\"contentURL\":\"" + h.Url + "bundle/\",\"servers\":["
+                PlayerPrefs.SetString("SELECTED_SERVER", remembered);
+                Singleton<GameDefine>.ins.BUNDLE_SERVER_PATH_ROOT_LIST[0] = "http://127.0.0.1:1/bundle/";
+                MobageClient.Configure("{\"userId\":\"10001\",\"latestServerId\":\"" + latest + "\",\"contentURL\":\"" + h.Url + "bundle/\",\"servers\":["
                     + "{\"id\":\"1\",\"name\":\"Server 1\",\"ip\":\"127.0.0.1\",\"port\":1},"
                     + "{\"id\":\"2\",\"name\":\"Server 2\",\"ip\":\"127.0.0.1\",\"port\":" + h.Server.Port + "}]}");
                 UIMenuLogin login = h.Start();
                 login.OnClickBackground();
                 Assert.True(h.RunUntil(() => login.m_tabServerList.isChecked));
-                Assert.Equal("Server 2", login.m_lbServerName.text);
+                Assert.Equal(chosen, login.m_lbServerName.text);
+                Assert.Equal(chosen, MobageClient.Instance.GetServerInfoFromId(PlayerPrefs.GetString("SELECTED_SERVER")).name);
 
                 login.OnSelectServer();
                 Singleton<MenuPopupWheel>.ins.OnPick("Server 1");
@@ -143,6 +149,11 @@ namespace Game.Tests
                 Assert.True(h.RunUntilState<GS_Tutorial>());
                 Assert.NotNull(Singleton<TutorialManager>.ins.Current);
                 Singleton<TutorialManager>.ins.OnTap();
+                Assert.True(h.RunUntilState<GS_Lobby>());
+
+                h.Game.ChangeToState(typeof(GS_Startup));
+                h.SignIn("carol", "pw");
+                Assert.True(h.RunUntil(() => h.Game.CurState is GS_Lobby || h.Game.CurState is GS_Tutorial));
                 Assert.IsType<GS_Lobby>(h.Game.CurState);
             }
         }
