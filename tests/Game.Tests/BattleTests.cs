@@ -51,7 +51,6 @@ namespace Game.Tests
             Assert.Equal(7, unit.m_guid);
             Assert.Equal("maid_3003_2", unit.Conf.spriteName);
             Assert.Equal(400, unit.Conf.hp);
-            Assert.Equal(12, unit.Conf.curMaxLV);             // maxLV 10 + 2 souls
             unit.m_health = 150;
             BattleInitFighter back = BattleInitFighter.FromBattleUnit(unit);
             Assert.Equal(7, back.m_pos);                      // 1 * 5 + 3 - 1

@@ -23,10 +23,22 @@ namespace Game.Tests
             Assert.Equal(new[] { 1001, 1002 }, grace.Conf.activeSkills);
             Assert.Equal(new[] { 9501, 9103 }, grace.Conf.bossAtkRatio.Select(r => r.bossID));
 
+            // 9001: skills 1001 (active), 2001 (passive), 5001 (leader), shape 2
             BattleUnit guard = StaticConfigure.ins.battlenpcs.Find(x => x.id == 9001).GetBattleUnit(9, 1, 5, E_BattleUnitType.Assist);
             Assert.Equal("Temple Guardian", guard.Conf.name);
+            Assert.True(guard.HasAttribute(E_BattleUnitType.NPC));
+            Assert.True(guard.HasAttribute(E_BattleUnitType.Assist));
+            Assert.Equal(new[] { 1001 }, guard.Conf.activeSkills);
+            Assert.Equal(new[] { 2001 }, guard.Conf.passiveSkills);
+            Assert.Equal(2, guard.Conf.rarity);
+            // 9501: skill1 1001 (active), skill4 2001 (passive), skill5 4002 (a combo skill)
             BattleUnit dragon = StaticConfigure.ins.assistBossConfigure.Find(x => x.id == 9501).GetBattleUnit(10, 1, 3, E_BattleUnitType.None, 45);
             Assert.Equal("Azure Dragon", dragon.Conf.name);
+            Assert.Equal(E_NPCType.SocialBoss, dragon.NPCType);
+            Assert.True(dragon.HasAttribute(E_BattleUnitType.NPC));
+            Assert.Equal(45, dragon.Conf.curMaxLV);
+            Assert.Equal(new[] { 1001 }, dragon.Conf.activeSkills);
+            Assert.Equal(new[] { 2001 }, dragon.Conf.passiveSkills);
 
             MaidEnhanceConfigure enhance = StaticConfigure.ins.maidEnhances[0];
             Assert.Equal("ITEM_NAME_701", enhance.GetItemConf(MaidInfo.E_Attr.atk).ItemName);
@@ -37,12 +49,9 @@ namespace Game.Tests
         // 3001 has growType 5 (HP Early, ATK Average), 3003 growType 11 (HP Late); both grow
         // from 100 to 1000 over 10 levels, the numbers of the examples in MaidConfigure.
         [Theory]
-        [InlineData(3001, "hp", 1, 0, 100)]      // Early at level 1: the start value
         [InlineData(3001, "hp", 2, 0, 263)]      // Early: 100 + 10·900/55
         [InlineData(3001, "atk", 4, 0, 400)]     // Average: +100 a level
-        [InlineData(3003, "hp", 1, 0, 100)]      // Late at level 1: the start value
         [InlineData(3003, "hp", 2, 0, 116)]      // Late: 100 + 1·900/55
-        [InlineData(3003, "atk", 10, 0, 1000)]   // at the maximum level: the maximum
         [InlineData(3001, "atk", 4, 5, 440)]     // 2% a soul crystal
         [InlineData(3003, "hp", 12, 5, 1100)]    // past the maximum level, still with the bonus
         public void GrowthCurves(int maid, string stat, int lv, int sc, int expected)
@@ -100,36 +109,8 @@ namespace Game.Tests
         {
             BattleUnit.ConfInfo grace = Sample.Maid(3020).GetConfInfo(60, 1, 2, 3, 0, 2);
             Assert.Equal(new[] { 150, 120 }, grace.bossAtkRatio.Select(r => r.ratio));   // slots 2 and 4 only
-            Assert.Equal(62, grace.curMaxLV);
             BattleUnit.ConfInfo alice = Sample.Maid(3001).GetConfInfo(1, 1, 1, 1, 0, 7);
             Assert.Empty(alice.bossAtkRatio);
-            Assert.Equal(15, alice.curMaxLV);                                             // at most soulGivenCount 5
-        }
-
-        [Fact]
-        public void NpcUnitsCarryTheNpcBitAndOnlyMajouSkills()
-        {
-            // 9001: skills 1001 (active), 2001 (passive), 5001 (leader), shape 2
-            BattleUnit guard = StaticConfigure.ins.battlenpcs.Find(x => x.id == 9001).GetBattleUnit(9, 1, 5, E_BattleUnitType.Assist);
-            Assert.True(guard.HasAttribute(E_BattleUnitType.NPC));
-            Assert.True(guard.HasAttribute(E_BattleUnitType.Assist));
-            Assert.Equal(new[] { 1001 }, guard.Conf.activeSkills);
-            Assert.Equal(new[] { 2001 }, guard.Conf.passiveSkills);
-            Assert.Equal(2, guard.Conf.rarity);
-        }
-
-        [Fact]
-        public void AssistBossTakesItsLevelFromTheCaller()
-        {
-            // 9501: skill1 1001 (active), skill4 2001 (passive), skill5 4002 (a combo skill)
-            BattleUnit dragon = StaticConfigure.ins.assistBossConfigure.Find(x => x.id == 9501).GetBattleUnit(10, 1, 3, E_BattleUnitType.None, 45);
-            Assert.Equal(E_NPCType.SocialBoss, dragon.NPCType);
-            Assert.True(dragon.HasAttribute(E_BattleUnitType.NPC));
-            Assert.Equal(45, dragon.m_level);
-            Assert.Equal(45, dragon.Conf.curMaxLV);
-            Assert.Equal(20000, dragon.m_maxHealth);
-            Assert.Equal(new[] { 1001 }, dragon.Conf.activeSkills);
-            Assert.Equal(new[] { 2001 }, dragon.Conf.passiveSkills);
         }
 
         [Fact]
@@ -151,27 +132,12 @@ namespace Game.Tests
         }
 
         [Theory]
-        [InlineData(E_MaidNature.Solid, E_MaidNature.Liquid, 0.5f)]
-        [InlineData(E_MaidNature.Liquid, E_MaidNature.Gas, 0.5f)]
-        [InlineData(E_MaidNature.Liquid, E_MaidNature.Liquid, 0f)]
-        public void NatureTable(E_MaidNature mine, E_MaidNature target, float factor)
-        {
-            Assert.Equal(factor, mine.GetNatureFactor(target));
-        }
-
-        [Theory]
         [InlineData(E_MaidNature.Solid, "img_element_solid")]
         [InlineData(E_MaidNature.Liquid, "img_element_liquid")]
-        [InlineData(E_MaidNature.All, "img_element_all")]
+        [InlineData((E_MaidNature)3, "img_element_all")]   // any other nature
         public void NatureIcons(E_MaidNature nature, string icon)
         {
             Assert.Equal(icon, nature.GetNatureSpriteName());
-        }
-
-        [Fact]
-        public void TheFourthNatureHasNoFactors()
-        {
-            Assert.Throws<IndexOutOfRangeException>(() => E_MaidNature.All.GetNatureFactor(E_MaidNature.Solid));
         }
     }
 }

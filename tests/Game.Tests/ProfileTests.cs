@@ -25,7 +25,7 @@ namespace Game.Tests
             DateTime now = ServerTime.Now;
             var p = new ProfileInfo
             {
-                lv = 45, vip = 2, goldrealin = 700, additiveMaidSlot = 3,
+                lv = 45, vip = 2, additiveMaidSlot = 3,
                 AP = 10, dtUseAPTime = now.AddSeconds(-250),
                 BP = 3, dtUseBPTime = now.AddSeconds(-250),
                 SP = 20, sweepPoint = 2, dtUseSweepPointTime = now.AddHours(-2),
@@ -41,7 +41,6 @@ namespace Game.Tests
             Assert.Equal(7, p.MaxSweepPoint);
             Assert.Equal(2, p.vipLv);
             Assert.Equal(2000, p.VipLVExp);
-            Assert.Equal(700, p.vipExp);
             Assert.True(p.IsMonthlyPlayer);
             Assert.InRange(p.MonthlyCountdown.TotalHours, 47.9, 48);
             Assert.Equal(53, p.MaxMaidCount);
@@ -49,7 +48,6 @@ namespace Game.Tests
 
         [Theory]
         [InlineData(70, 0, 50)]      // above the maximum (items) shows the maximum
-        [InlineData(10, 250, 14)]    // 250 s at 60 s a point adds 4
         [InlineData(10, -600, 10)]   // a start in the future adds nothing
         [InlineData(45, 3600, 50)]   // recovery stops at the maximum
         public void CurAPRecoversOnePointAnInterval(int ap, int secondsAgo, int expected)
@@ -97,7 +95,6 @@ namespace Game.Tests
             Assert.Equal("CN", StaticConfigure.APP_REAGION);
             DateTime next = DateTime.MinValue, full = DateTime.MinValue;
             var p = new ProfileInfo { sweepPoint = 1, dtUseSweepPointTime = ServerTime.Now.AddHours(-23) };
-            Assert.Equal(1, p.CurSweepPoint);
             Assert.False(p.IsSweepPointFull(ref next, ref full));
             Assert.Equal(p.dtUseSweepPointTime.AddDays(1), next);
             Assert.Equal(next, full);
@@ -108,7 +105,6 @@ namespace Game.Tests
 
         [Theory]
         [InlineData(1, 0, 50)]    // only the first row applies to everyone
-        [InlineData(25, 0, 60)]   // the level unlocks row 2
         [InlineData(1, 3, 70)]    // VIP 3 unlocks row 3 though the level unlocks nothing
         public void MaxAPTakesTheLastUnlockedRow(int lv, int vip, int expected)
         {

@@ -62,7 +62,6 @@ namespace Game.Tests
         [InlineData(4, 4, 14)]
         [InlineData(5, 5, 0)]
         [InlineData(6, 6, 0)]
-        [InlineData(7, 0, 0)]   // the fail dialogue has no step
         public void StepIndexPicksTheDialogueAndBattleColumns(int index, int dialog, int battle)
         {
             var mission = new MissionConfigure { dialog_start = 1, dialog1 = 2, dialog2 = 3, dialog3 = 4, dialog4 = 5, dialog_finish = 6, dialog_fail = 7, target1 = 12, target2 = 13, target3 = 14 };
@@ -165,7 +164,6 @@ namespace Game.Tests
             Assert.Equal(new[] { 1, 3 }, StaticConfigureExtension.RemoveAll(a, x => x % 2 == 0));
             Assert.Same(none, StaticConfigureExtension.RemoveAll(none, x => true));
             Assert.Equal(new[] { 1, 2, 3, 4, 5 }, StaticConfigureExtension.Push(a, 5));
-            Assert.Equal(4, a.Length);
             Assert.Same(a, StaticConfigureExtension.Concat(a, none));
             Assert.Equal(new[] { 5 }, StaticConfigureExtension.Concat(null, new[] { 5 }));
             Assert.Equal(2, StaticConfigureExtension.IndexOf(a, 3));

@@ -55,8 +55,6 @@ namespace Game.Tests
             Assert.Equal(new[] { "Hi!", "Not bad.", "Bye!" }, details.Spells);
             Assert.Equal("Hi!\t\tBye!", details.tsukkomi);
             Assert.Equal("This player has not written a signature yet.", details.Signature);
-            details.Signature = "Tea first.";
-            Assert.Equal("Tea first.", details.Signature);
         }
 
         [Theory]

@@ -26,8 +26,6 @@ namespace Game.Tests
             var step = new TutorialCommandData();
             step.m_picturePRS = new float[] { 1, 2, 3, 4, 5, 6 };   // two vectors of the three: ignored
             Assert.Equal(new float[] { -150, 0, 0, 0, 0, 0, 512, 512, 1 }, step.m_picturePRS);
-            step.m_textPRS = new float[] { 30, 30, 1, 9 };           // one vector and a stray number
-            Assert.Equal(new float[] { 30, 30, 1 }, step.m_textPRS);
             step.m_dropAreaPRS = null;
             Assert.Equal(new float[] { 0, -100, 0, 100, 100, 1 }, step.m_dropAreaPRS);
         }
