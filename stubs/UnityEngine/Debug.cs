@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: Debug, the log. Each line goes to the Console (unless Echo is off)
+// Stand-in for the Unity engine: Debug, the log. Each line goes to the Console
 // and to Debug.Lines, where a test reads what was logged (Engine.Reset clears it).
 using System;
 using System.Collections.Generic;
@@ -9,8 +9,6 @@ namespace UnityEngine
     {
         // Every logged line in order: warnings start "Warning: ", errors start "Error: ".
         public static readonly List<string> Lines = new List<string>();
-
-        public static bool Echo { get; set; } = true;
 
         public static void Log(object message)
         {
@@ -38,10 +36,7 @@ namespace UnityEngine
             {
                 Lines.Add(line);
             }
-            if (Echo)
-            {
-                Console.WriteLine(line);
-            }
+            Console.WriteLine(line);
         }
     }
 }

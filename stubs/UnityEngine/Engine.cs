@@ -93,7 +93,6 @@ namespace UnityEngine
             Time.time = 0f;
             GUI.Clear();
             PlayerPrefs.Forget();
-            Application.QuitRequested = false;
             lock (Debug.Lines)
             {
                 Debug.Lines.Clear();
@@ -157,7 +156,7 @@ namespace UnityEngine
 
         private static bool IsLive(MonoBehaviour b)
         {
-            return !b.destroyed && b.enabled && b.gameObject.activeInHierarchy;
+            return !b.destroyed && b.gameObject.activeInHierarchy;
         }
 
         // Calls a parameterless method of that name declared by the behaviour's class or a base class
@@ -210,11 +209,6 @@ namespace UnityEngine
     {
         // Seconds of game time: FrameTime per frame run.
         public static float time { get; internal set; }
-
-        public static float deltaTime
-        {
-            get { return Engine.FrameTime; }
-        }
 
         public static int frameCount { get; internal set; }
     }

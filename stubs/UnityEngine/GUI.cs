@@ -11,11 +11,6 @@ namespace UnityEngine
 
         public static GUISkin skin { get; } = new GUISkin();
 
-        public static void Label(Rect position, string text)
-        {
-            Label(position, text, skin.label);
-        }
-
         public static void Label(Rect position, string text, GUIStyle style)
         {
             string place = position.x + "," + position.y;
@@ -108,40 +103,6 @@ namespace UnityEngine
             this.x = x;
             this.y = y;
             this.z = z;
-        }
-
-        public Vector3(float x, float y) : this(x, y, 0f)
-        {
-        }
-
-        public static Vector3 zero
-        {
-            get { return new Vector3(0f, 0f, 0f); }
-        }
-
-        public static Vector3 one
-        {
-            get { return new Vector3(1f, 1f, 1f); }
-        }
-
-        public static bool operator ==(Vector3 a, Vector3 b)
-        {
-            return a.x == b.x && a.y == b.y && a.z == b.z;
-        }
-
-        public static bool operator !=(Vector3 a, Vector3 b)
-        {
-            return !(a == b);
-        }
-
-        public override bool Equals(object other)
-        {
-            return other is Vector3 v && this == v;
-        }
-
-        public override int GetHashCode()
-        {
-            return HashCode.Combine(x, y, z);
         }
 
         public override string ToString()

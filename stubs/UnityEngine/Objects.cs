@@ -31,20 +31,6 @@ namespace UnityEngine
             destroyed = true;
         }
 
-        // The first live component of type T on any live GameObject, or null.
-        public static T FindObjectOfType<T>() where T : Component
-        {
-            foreach (GameObject go in Engine.objects.ToArray())
-            {
-                T found = go.GetComponent<T>();
-                if (found != null)
-                {
-                    return found;
-                }
-            }
-            return null;
-        }
-
         public static bool operator ==(Object a, Object b)
         {
             bool aNull = (object)a == null || a.destroyed;
@@ -84,10 +70,6 @@ namespace UnityEngine
         internal GameObject parent;
         private bool _active = true;
 
-        public GameObject() : this("New Game Object")
-        {
-        }
-
         public GameObject(string name)
         {
             this.name = name;
@@ -118,18 +100,6 @@ namespace UnityEngine
         public Component AddComponent(Type componentType)
         {
             return Engine.AddComponent(this, componentType);
-        }
-
-        public T GetComponent<T>()
-        {
-            foreach (Component c in components)
-            {
-                if (c is T found && !c.destroyed)
-                {
-                    return found;
-                }
-            }
-            return default(T);
         }
 
         internal override void Release()
@@ -169,11 +139,6 @@ namespace UnityEngine
             }
         }
 
-        public T GetComponent<T>()
-        {
-            return gameObject.GetComponent<T>();
-        }
-
         internal override void Release()
         {
             if (destroyed)
@@ -188,8 +153,6 @@ namespace UnityEngine
     public class MonoBehaviour : Component
     {
         internal bool started;
-
-        public bool enabled { get; set; } = true;
 
         // Runs the routine at once up to its first yield, then one step per frame (see Engine.RunFrame).
         public Coroutine StartCoroutine(IEnumerator routine)

@@ -148,12 +148,9 @@ namespace UnityEngine
         // Where the game keeps its files; the host may set it. Default: a folder under the temp folder.
         public static string persistentDataPath { get; set; } = Path.Combine(Path.GetTempPath(), "GameClientData");
 
-        // Set by Quit: there is no process to end here, the host decides when to stop running frames.
-        public static bool QuitRequested { get; internal set; }
-
+        // There is no process to end here: the host decides when to stop running frames.
         public static void Quit()
         {
-            QuitRequested = true;
             Debug.Log("Application.Quit");
         }
     }

@@ -10,13 +10,12 @@ using System.Threading.Tasks;
 
 namespace UnityEngine
 {
-    public class WWW : IDisposable
+    public class WWW
     {
         private static readonly HttpClient Client = new HttpClient();
         internal static int inFlight;
         internal static int completions;
 
-        private readonly CancellationTokenSource _cancel = new CancellationTokenSource();
         private volatile bool _done;
         private byte[] _bytes;
         private string _error;
@@ -74,12 +73,6 @@ namespace UnityEngine
             get { return _done ? Decode(_bytes) : null; }
         }
 
-        // Cancels a request still in flight; it then ends with an error.
-        public void Dispose()
-        {
-            _cancel.Cancel();
-        }
-
         internal static string Decode(byte[] data)
         {
             string s = Encoding.UTF8.GetString(data);
@@ -99,9 +92,9 @@ namespace UnityEngine
                         request.Content = new ByteArrayContent(postData);
                         request.Content.Headers.ContentType = new MediaTypeHeaderValue("application/x-www-form-urlencoded");
                     }
-                    using (HttpResponseMessage response = await Client.SendAsync(request, _cancel.Token).ConfigureAwait(false))
+                    using (HttpResponseMessage response = await Client.SendAsync(request).ConfigureAwait(false))
                     {
-                        body = await response.Content.ReadAsByteArrayAsync(_cancel.Token).ConfigureAwait(false);
+                        body = await response.Content.ReadAsByteArrayAsync().ConfigureAwait(false);
                         if (!response.IsSuccessStatusCode)
                         {
                             error = (int)response.StatusCode + " " + response.ReasonPhrase;
