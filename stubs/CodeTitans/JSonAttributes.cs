@@ -12,10 +12,6 @@ namespace CodeTitans.JSon
     [AttributeUsage(AttributeTargets.Field | AttributeTargets.Property)]
     public sealed class JSonMemberAttribute : Attribute
     {
-        public JSonMemberAttribute() { }
-        public JSonMemberAttribute(string name) { Name = name; }
-
-        public string Name { get; set; }
         public bool IsRequired { get; set; }
         public bool SuppressThrowWhenMissing { get; set; }
     }

@@ -131,11 +131,10 @@ namespace CodeTitans.JSon.Reflection
                     {
                         var attr = mi.GetCustomAttribute<JSonMemberAttribute>();
                         if (attr == null || mi.IsDefined(typeof(JSonIgnoreAttribute))) continue;
-                        string key = string.IsNullOrEmpty(attr.Name) ? mi.Name : attr.Name;
-                        if (!seen.Add(key)) continue; // a derived class's member hides the base one
+                        if (!seen.Add(mi.Name)) continue; // a derived class's member hides the base one
                         list.Add(new Member
                         {
-                            Key = key,
+                            Key = mi.Name,
                             ThrowWhenMissing = attr.IsRequired || !attr.SuppressThrowWhenMissing,
                             Info = mi,
                             Type = mi is FieldInfo ? ((FieldInfo)mi).FieldType : ((PropertyInfo)mi).PropertyType,

@@ -16,7 +16,6 @@ namespace GameServer
     /// <summary>One player kept in memory. Profile, maids and items are the login reply's JSON and may change.</summary>
     public class Player
     {
-        public string name;
         public string password;
         public long playerid;
         public int fpEX;
@@ -261,7 +260,7 @@ namespace GameServer
         /// <summary>Makes and registers a player; seed (a Players.json entry) may be null for a new one.</summary>
         private Player NewPlayer(string name, string password, long playerid, JsonObject seed)
         {
-            Player p = new Player { name = name, password = password, playerid = playerid };
+            Player p = new Player { password = password, playerid = playerid };
             int now = CPPNow();
             int[] maidIds = Configure != null && Configure.maids.Length > 0
                 ? Array.ConvertAll(Configure.maids, m => m.id) : new int[] { 3001, 3012 };
