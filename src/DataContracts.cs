@@ -33,35 +33,22 @@ public interface IEffectOrBuff
 /// </summary>
 public class BattleUnitState
 {
-	public BattleUnit m_unit;
 }
 
 /// <summary>
-/// One unit's act in a battle round: who acted, with which skill, on whom.
+/// One unit's act in a battle round.
 /// </summary>
 [ProtoContract, JSonSerializable]
 public class BattleAction
 {
-	[ProtoMember(1), JSonMember(SuppressThrowWhenMissing = true)]
-	public long m_actorGuid;
-	[ProtoMember(2), JSonMember(SuppressThrowWhenMissing = true)]
-	public int m_skillID;
-	[ProtoMember(3), JSonMember(SuppressThrowWhenMissing = true)]
-	public long[] m_targetGuids;
 }
 
 /// <summary>
-/// One carriage of the player's maid bus as the server reports it: its region and the maids aboard.
+/// One carriage of the player's maid bus as the server reports it.
 /// </summary>
 [ProtoContract, JSonSerializable]
 public class CarriageInfo
 {
-	[ProtoMember(1), JSonMember(SuppressThrowWhenMissing = true)]
-	public int id;
-	[ProtoMember(2), JSonMember(SuppressThrowWhenMissing = true)]
-	public int region;
-	[ProtoMember(3), JSonMember(SuppressThrowWhenMissing = true)]
-	public long[] maids;
 }
 
 /// <summary>

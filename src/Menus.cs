@@ -43,11 +43,8 @@ public class MenuPopupWheel : MenuBase<MenuPopupWheel>
 {
 	private Action<string> m_onPick;
 
-	public string[] Items { get; private set; }
-
 	public void Show(string[] items, string current, Action<string> onPick)
 	{
-		Items = items;
 		m_onPick = onPick;
 		Show(true);
 		Debug.Log("MenuPopupWheel: " + string.Join(", ", items) + " (now " + current + ")");
