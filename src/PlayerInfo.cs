@@ -6,7 +6,6 @@ using SimpleJson;
 /// </summary>
 public class PlayerInfo
 {
-	public long playerID;
 	public ProfileInfo profile = new ProfileInfo();
 	public List<MaidInfo> maidList = new List<MaidInfo>();
 	public Dictionary<int, int> items = new Dictionary<int, int>();
@@ -18,10 +17,9 @@ public class PlayerInfo
 	}
 
 	/// <summary>The player part of the sign-in reply: profile, maids, items.</summary>
-	public static PlayerInfo FromJson(long playerID, JsonObject player)
+	public static PlayerInfo FromJson(JsonObject player)
 	{
 		PlayerInfo info = new PlayerInfo();
-		info.playerID = playerID;
 		info.profile = player["profile"].ToString().FromJSonString<ProfileInfo>();
 		info.maidList.AddRange(player["maids"].ToString().FromJSonString<MaidInfo[]>());
 		foreach (RespItemChange item in player["items"].ToString().FromJSonString<RespItemChange[]>())

@@ -224,7 +224,6 @@ namespace GameServer
             }
             Current = player;
             JsonObject reply = Ok();
-            reply["playerid"] = player.playerid;
             reply["servertime"] = CPPNow();
             JsonObject data = new JsonObject();
             data["profile"] = player.profile;

@@ -53,7 +53,7 @@ namespace Assets.Scripts.Menu.MenuLoginUI.States
             }
 
             ServerTime.SetServerTime(Convert.ToInt32(data["servertime"]));
-            PlayerInfo player = PlayerInfo.FromJson(Convert.ToInt64(data["playerid"]), (JsonObject)data["player"]);
+            PlayerInfo player = PlayerInfo.FromJson((JsonObject)data["player"]);
             Singleton<PlayerInfoManager>.ins.LocalPlayer = player;
 
             // The first tutorial sets the lowest tutorial flag.
