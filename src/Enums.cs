@@ -44,14 +44,13 @@ public enum E_Attribute
 }
 
 /// <summary>
-/// Solid, Liquid and Gas index the 3x3 nature table; All is the fourth, neutral nature.
+/// Solid, Liquid and Gas index the 3x3 nature table.
 /// </summary>
 public enum E_MaidNature
 {
 	Solid = 0,
 	Liquid = 1,
 	Gas = 2,
-	All = 3,
 }
 
 public enum E_MaidGrowth
