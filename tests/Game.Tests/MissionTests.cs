@@ -133,16 +133,17 @@ namespace Game.Tests
                 MenuLogin.EnterLocalMode();
                 CMissionEngine engine = PlayerInfoManager.ins.MissionEngine;
                 engine.SetMissionInfo(3, 0, 2);
-                Assert.False(engine.HaveTaskToRun());
                 PlayerInfo player = PlayerInfoManager.ins.LocalPlayer;
                 BranchConfigure branch = StaticConfigure.ins.branchs[0];
+                player.items[branch.condition_item] = 1;
+                Assert.False(engine.HaveTaskToRun());
                 for (int i = 0; i < branch.MaidIDs.Length; i++)
                 {
-                    player.maidList.Add(MaidInfo.Create(i + 1, branch.MaidIDs[i], 1, branch.MaidForms[i], 0));
+                    player.profile.SetCollection(StaticConfigure.ins.maids.Find(x => x.id == branch.MaidIDs[i]), branch.MaidForms[i]);
                 }
-                Assert.False(engine.HaveTaskToRun());
-                player.items[branch.condition_item] = 1;
                 Assert.True(engine.HaveTaskToRun());
+                player.items[branch.condition_item] = 0;
+                Assert.False(engine.HaveTaskToRun());
             }
         }
 
