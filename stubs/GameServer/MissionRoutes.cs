@@ -1,6 +1,7 @@
 // Part of the game server stand-in: the story-mission routes. The player's mission (chapter, id,
-// state) lives in the profile; startMission builds the entity list from the mission row, and
-// finishEntity advances through it and on to the next mission.
+// state) lives in the profile; startMission builds the entity list from the mission row (an
+// exploration mission's step, after its start dialogue, explores level = the row's chapter and
+// stage = its section), and finishEntity advances through it and on to the next mission.
 using System.Collections.Generic;
 using SimpleJson;
 
@@ -32,8 +33,8 @@ namespace GameServer
             if (Current == null) return Error("ERR_NOT_SIGNED_IN");
             MissionConfigure mission = Configure.missions.Find(x => x.id == Int(req, "missionId"));
             if (mission == null || Int(req, "missionId") != Int(Current.profile, "missionId")) return Error("ERR_MISSION");
-            // Dialogue slots, each followed by its battle in a battle mission; a tutorial mission's
-            // dialogue ids are tutorial ids.
+            // Dialogue slots, each followed by its battle in a battle mission (slot 1 by the exploration
+            // in an exploration mission); a tutorial mission's dialogue ids are tutorial ids.
             List<EntityData> entities = new List<EntityData>();
             for (int slot = System.Math.Max(1, Int(req, "state")); slot <= 6; slot++)
             {
@@ -44,6 +45,10 @@ namespace GameServer
                 if (mission.type == (int)E_EntityType.Type_Battle && mission.GetBattleIdByIndex(slot) != 0)
                 {
                     entities.Add(new EntityData { state = slot, type = 2, boss = mission.GetBattleIdByIndex(slot) });
+                }
+                if (mission.type == (int)E_EntityType.Type_Explore && slot == 1)
+                {
+                    entities.Add(new EntityData { state = slot, type = 3, level = mission.chapter, stage = mission.section });
                 }
             }
             m_entities = entities.ToArray();

@@ -67,24 +67,20 @@ namespace Game.Tests
             {
                 h.SignIn("bob", "1234");
                 Assert.True(h.RunUntilState<GS_Lobby>());
-                h.Server.Routes["area.missionHandler.startMission"] = req =>
-                {
-                    JsonObject reply = GameServer.Server.Ok();
-                    reply["entityDataArray"] = new JsonArray { new JsonObject { { "state", 1 }, { "type", 3 }, { "level", 4 }, { "stage", 2 } } };
-                    return reply;
-                };
-                h.Server.Routes["area.missionHandler.finishEntity"] = req =>
-                {
-                    JsonObject reply = GameServer.Server.Ok();
-                    reply["action"] = (int)E_EntityFinishAction.Action_MissionFinished;
-                    return reply;
-                };
-                PlayerInfoManager.ins.MissionEngine.StartCurrentMission();
+                h.Server.Players["bob"].profile["missionId"] = 4;
+                CMissionEngine engine = PlayerInfoManager.ins.MissionEngine;
+                engine.EnterMissionMenu();
+                Assert.True(h.RunUntil(() => Singleton<MenuMission>.ins.MissionId == 4));
+                engine.StartCurrentMission();
+                Assert.True(h.RunUntil(() => SingletonProvider<PlotDialogue>.Instance.CurrentLine != null));
+                TapThroughDialogue();
                 Assert.True(h.RunUntilState<GS_Explore>());
                 GS_Explore explore = (GS_Explore)h.Game.CurState;
-                Assert.Equal(4, explore.Level);
+                Assert.Equal(new[] { 2, 4 }, new[] { explore.Level, explore.Stage });
+                Singleton<MenuMission>.ins.Hide(); // the exploration scene leaves the mission menu
                 explore.Leave();
                 Assert.IsType<GS_Lobby>(h.Game.CurState);
+                Assert.True(Singleton<MenuMission>.ins.IsShown);
                 Assert.True(h.RunUntil(() => Singleton<MenuMissionResult>.ins.IsShown));
             }
         }
