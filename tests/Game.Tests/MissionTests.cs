@@ -86,6 +86,33 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void AFailedMissionShowsTheFailureAndAsksForTheMissionAgain()
+        {
+            using (Harness h = new Harness())
+            {
+                h.SignIn("bob", "1234");
+                Assert.True(h.RunUntilState<GS_Lobby>());
+                h.Server.Players["bob"].profile["missionState"] = 2; // mission 1 resumes at its battle
+                h.Server.Routes["area.missionHandler.finishEntity"] = req =>
+                {
+                    JsonObject reply = GameServer.Server.Ok();
+                    reply["action"] = (int)E_EntityFinishAction.Action_MissionFailed;
+                    return reply;
+                };
+                CMissionEngine engine = PlayerInfoManager.ins.MissionEngine;
+                engine.EnterMissionMenu();
+                Assert.True(h.RunUntil(() => Singleton<MenuMission>.ins.MissionId == 1));
+                engine.StartCurrentMission();
+                Assert.True(h.RunUntil(() => BattleProxy.CurrentBattle != null));
+                BattleProxy.EndBattle();
+                Assert.True(h.RunUntil(() => Singleton<MenuMissionResult>.ins.IsShown));
+                Assert.Null(Singleton<MenuMissionResult>.ins.Result);
+                Singleton<MenuMissionResult>.ins.OnClickClose();
+                Assert.True(h.RunUntil(() => UnityEngine.Debug.Lines.Count(x => x == "CMissionEngine.OnMissionInfo") == 2));
+            }
+        }
+
+        [Fact]
         public void WhenTheStoryIsOverTheMenuShowsTheClosingText()
         {
             using (Harness h = new Harness())
@@ -140,6 +167,26 @@ namespace Game.Tests
                 Assert.True(engine.HaveTaskToRun());
                 player.items[branch.condition_item] = 0;
                 Assert.False(engine.HaveTaskToRun());
+            }
+        }
+
+        [Theory]
+        [InlineData(98, 1, false)]
+        [InlineData(99, 0, false)]
+        [InlineData(99, 1, true)]
+        public void ALockedMissionRunsOnlyAtItsLevelWithBothItems(int lv, int item2, bool runs)
+        {
+            using (Harness h = new Harness())
+            {
+                h.Start();
+                MenuLogin.EnterLocalMode();
+                CMissionEngine engine = PlayerInfoManager.ins.MissionEngine;
+                engine.SetMissionInfo(3, 0, 2);
+                PlayerInfo player = PlayerInfoManager.ins.LocalPlayer;
+                player.profile.lv = lv;
+                player.items[101] = 1;
+                player.items[102] = item2;
+                Assert.Equal(runs, engine.HaveTaskToRun());
             }
         }
 
