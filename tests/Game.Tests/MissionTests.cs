@@ -67,25 +67,48 @@ namespace Game.Tests
             {
                 h.SignIn("bob", "1234");
                 Assert.True(h.RunUntilState<GS_Lobby>());
-                h.Server.Routes["area.missionHandler.startMission"] = req =>
-                {
-                    JsonObject reply = GameServer.Server.Ok();
-                    reply["entityDataArray"] = new JsonArray { new JsonObject { { "state", 1 }, { "type", 3 }, { "level", 4 }, { "stage", 2 } } };
-                    return reply;
-                };
+                h.Server.Players["bob"].profile["missionId"] = 4;
+                CMissionEngine engine = PlayerInfoManager.ins.MissionEngine;
+                engine.EnterMissionMenu();
+                Assert.True(h.RunUntil(() => Singleton<MenuMission>.ins.MissionId == 4));
+                engine.StartCurrentMission();
+                Assert.True(h.RunUntil(() => SingletonProvider<PlotDialogue>.Instance.CurrentLine != null));
+                TapThroughDialogue();
+                Assert.True(h.RunUntilState<GS_Explore>());
+                GS_Explore explore = (GS_Explore)h.Game.CurState;
+                Assert.Equal(new[] { 2, 4 }, new[] { explore.Level, explore.Stage });
+                Singleton<MenuMission>.ins.Hide(); // the exploration scene leaves the mission menu
+                explore.Leave();
+                Assert.IsType<GS_Lobby>(h.Game.CurState);
+                Assert.True(Singleton<MenuMission>.ins.IsShown);
+                Assert.True(h.RunUntil(() => Singleton<MenuMissionResult>.ins.IsShown));
+            }
+        }
+
+        [Fact]
+        public void AFailedMissionShowsTheFailureAndAsksForTheMissionAgain()
+        {
+            using (Harness h = new Harness())
+            {
+                h.SignIn("bob", "1234");
+                Assert.True(h.RunUntilState<GS_Lobby>());
+                h.Server.Players["bob"].profile["missionState"] = 2; // mission 1 resumes at its battle
                 h.Server.Routes["area.missionHandler.finishEntity"] = req =>
                 {
                     JsonObject reply = GameServer.Server.Ok();
-                    reply["action"] = (int)E_EntityFinishAction.Action_MissionFinished;
+                    reply["action"] = (int)E_EntityFinishAction.Action_MissionFailed;
                     return reply;
                 };
-                PlayerInfoManager.ins.MissionEngine.StartCurrentMission();
-                Assert.True(h.RunUntilState<GS_Explore>());
-                GS_Explore explore = (GS_Explore)h.Game.CurState;
-                Assert.Equal(4, explore.Level);
-                explore.Leave();
-                Assert.IsType<GS_Lobby>(h.Game.CurState);
+                CMissionEngine engine = PlayerInfoManager.ins.MissionEngine;
+                engine.EnterMissionMenu();
+                Assert.True(h.RunUntil(() => Singleton<MenuMission>.ins.MissionId == 1));
+                engine.StartCurrentMission();
+                Assert.True(h.RunUntil(() => BattleProxy.CurrentBattle != null));
+                BattleProxy.EndBattle();
                 Assert.True(h.RunUntil(() => Singleton<MenuMissionResult>.ins.IsShown));
+                Assert.Null(Singleton<MenuMissionResult>.ins.Result);
+                Singleton<MenuMissionResult>.ins.OnClickClose();
+                Assert.True(h.RunUntil(() => UnityEngine.Debug.Lines.Count(x => x == "CMissionEngine.OnMissionInfo") == 2));
             }
         }
 
@@ -133,16 +156,37 @@ namespace Game.Tests
                 MenuLogin.EnterLocalMode();
                 CMissionEngine engine = PlayerInfoManager.ins.MissionEngine;
                 engine.SetMissionInfo(3, 0, 2);
-                Assert.False(engine.HaveTaskToRun());
                 PlayerInfo player = PlayerInfoManager.ins.LocalPlayer;
                 BranchConfigure branch = StaticConfigure.ins.branchs[0];
+                player.items[branch.condition_item] = 1;
+                Assert.False(engine.HaveTaskToRun());
                 for (int i = 0; i < branch.MaidIDs.Length; i++)
                 {
-                    player.maidList.Add(MaidInfo.Create(i + 1, branch.MaidIDs[i], 1, branch.MaidForms[i], 0));
+                    player.profile.SetCollection(StaticConfigure.ins.maids.Find(x => x.id == branch.MaidIDs[i]), branch.MaidForms[i]);
                 }
-                Assert.False(engine.HaveTaskToRun());
-                player.items[branch.condition_item] = 1;
                 Assert.True(engine.HaveTaskToRun());
+                player.items[branch.condition_item] = 0;
+                Assert.False(engine.HaveTaskToRun());
+            }
+        }
+
+        [Theory]
+        [InlineData(98, 1, false)]
+        [InlineData(99, 0, false)]
+        [InlineData(99, 1, true)]
+        public void ALockedMissionRunsOnlyAtItsLevelWithBothItems(int lv, int item2, bool runs)
+        {
+            using (Harness h = new Harness())
+            {
+                h.Start();
+                MenuLogin.EnterLocalMode();
+                CMissionEngine engine = PlayerInfoManager.ins.MissionEngine;
+                engine.SetMissionInfo(3, 0, 2);
+                PlayerInfo player = PlayerInfoManager.ins.LocalPlayer;
+                player.profile.lv = lv;
+                player.items[101] = 1;
+                player.items[102] = item2;
+                Assert.Equal(runs, engine.HaveTaskToRun());
             }
         }
 
