@@ -113,6 +113,7 @@ public class GS_Explore : GameState
 		m_returnState = (Type)args[3];
 		m_onLeave = (Action)args[4];
 		Debug.Log("GS_Explore: level " + Level + ", stage " + Stage + " (" + args[6] + ")");
+		Singleton<MenuMission>.ins.Hide();   // the exploration scene leaves the mission menu
 	}
 
 	/// <summary>The player leaves the exploration: back to the state it came from, then the action.</summary>

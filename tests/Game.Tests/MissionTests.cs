@@ -77,7 +77,7 @@ namespace Game.Tests
                 Assert.True(h.RunUntilState<GS_Explore>());
                 GS_Explore explore = (GS_Explore)h.Game.CurState;
                 Assert.Equal(new[] { 2, 4 }, new[] { explore.Level, explore.Stage });
-                Singleton<MenuMission>.ins.Hide(); // the exploration scene leaves the mission menu
+                Assert.False(Singleton<MenuMission>.ins.IsShown);
                 explore.Leave();
                 Assert.IsType<GS_Lobby>(h.Game.CurState);
                 Assert.True(Singleton<MenuMission>.ins.IsShown);
