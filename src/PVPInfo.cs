@@ -5,14 +5,14 @@ using ProtoBuf;
 using CodeTitans.JSon;
 
 /// <summary>
-/// Ranked opponent snapshot. Tag 2 is declared on both nLv and nMaidID0.
+/// Ranked opponent snapshot. nLv takes tag 24, after sName's 23, as the maid slots begin at 2.
 /// </summary>
 [ProtoContract]
 [JSonSerializable]
 public class PVPEntity
 {
 	[ProtoMember(1), JSonMember]	public long   nDBID = 0;
-	[ProtoMember(2), JSonMember]	public int    nLv = 0;
+	[ProtoMember(24), JSonMember]	public int    nLv = 0;
 
 	[ProtoMember(2), JSonMember]	public int    nMaidID0 = 0;
 	[ProtoMember(3), JSonMember]	public int    nMaidLv0 = 0;
@@ -167,9 +167,12 @@ public class PVPInfo
 		else
 		{
 			// With two or more opponents, the last one picked is excluded so the same opponent is
-			// not drawn twice in a row. If every entry shares that ID, the list is empty and
-			// Next(0) returns 0, which indexes an empty list.
+			// not drawn twice in a row. If every entry shares that ID, all of them stay in the draw.
 			List<PVPEntity> list = m_pvpEntityList.FindAll(x=>x.nDBID != m_lastUsedPVPID);
+			if (list.Count == 0)
+			{
+				list = m_pvpEntityList;
+			}
 			if (s_rand == null)
 			{
 				// Lazily created once and shared by all instances, seeded with the current

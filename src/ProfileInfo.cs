@@ -156,7 +156,8 @@ public class ProfileInfo
 	public int CurSweepPoint	{
 									// Outside CN, sweep points refill over time like AP. In CN
 									// they stay at the stored value until a full day has passed
-									// since the last use, then jump to the maximum.
+									// since the use from full that started the day, then jump to
+									// the maximum.
 									get { if (StaticConfigure.APP_REAGION != "CN")
 											{ return GetCurAP(sweepPoint, MaxSweepPoint, dtUseSweepPointTime, StaticConfigure.ins.playerAttr.SweepPointRecovery);}
 										  else
@@ -236,7 +237,7 @@ public class ProfileInfo
 		}
 		else
 		{
-			// In CN, the next and full recovery times coincide, one day after the last use.
+			// In CN, the next and full recovery times coincide, one day after the use that started the day.
 			nextRecoverTime = dtUseSweepPointTime.AddDays(1);
 			fullRecoverTime = nextRecoverTime;
 			return false;
@@ -260,7 +261,23 @@ public class ProfileInfo
 
 	public bool UseSweepPoint(int consume)
 	{
-		return TryUseAP(ref sweepPoint, MaxSweepPoint, ref dtUseSweepPointTime, StaticConfigure.ins.playerAttr.SweepPointRecovery, consume);
+		if (StaticConfigure.APP_REAGION != "CN")
+		{
+			return TryUseAP(ref sweepPoint, MaxSweepPoint, ref dtUseSweepPointTime, StaticConfigure.ins.playerAttr.SweepPointRecovery, consume);
+		}
+
+		// CN版逻辑: spends what CurSweepPoint shows; a use from full starts the day, later uses keep it.
+		int currentSweepPoint = CurSweepPoint;
+		if (currentSweepPoint < consume)
+		{
+			return false;
+		}
+		if (currentSweepPoint >= MaxSweepPoint)
+		{
+			dtUseSweepPointTime = ServerTime.Now;
+		}
+		sweepPoint = currentSweepPoint - consume;
+		return true;
 	}
 
 	public int MaxVIPLevel
@@ -472,14 +489,15 @@ public class ProfileInfo
 
 	private static bool TryUseAP(ref int curAP, int maxAP, ref DateTime useAPTime, int recoverAPTime, int consume)
 	{
-		int currentAP = GetCurAP(curAP, maxAP, useAPTime, recoverAPTime);
+		// Points above the maximum (from items) are shown as the maximum but are spent in full.
+		int currentAP = curAP > maxAP ? curAP : GetCurAP(curAP, maxAP, useAPTime, recoverAPTime);
 		if (currentAP < consume)
 		{
             return false;
 		}
 
 		// From full, the recovery clock starts now, since time spent at max must not bank points.
-		if (currentAP == maxAP)
+		if (currentAP >= maxAP)
 		{
 			useAPTime = ServerTime.Now;
 		}

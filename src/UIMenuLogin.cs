@@ -16,6 +16,8 @@ public class UIMenuLogin : MenuRootController
     public UITabPage m_tabServerList;
     public UITabPage m_tabUsrPwd;
     public GameObject MaskLayout;
+    // The password of this sign-in, held in memory only and never written to the preferences.
+    public string m_password = string.Empty;
 
     private readonly TranscationManager _transcationManager = new TranscationManager();
     public GameObject StartLoginUI;
@@ -105,7 +107,7 @@ public class UIMenuLogin : MenuRootController
     public void OnConnect(string name, string password)
     {
         PlayerPrefs.SetString("CK_USER_NAME", name);
-        PlayerPrefs.SetString("CK_USER_PW", password);
+        m_password = password;
 
         TranscationManager t = new TranscationManager();
         t.Init(this);
@@ -166,10 +168,10 @@ public class UIMenuLogin : MenuRootController
             {
                 m_tabUsrPwd.isChecked = false;
                 PlayerPrefs.SetString("CK_USER_NAME", m_inUserName.text.Trim());
-                PlayerPrefs.SetString("CK_USER_PW",
+                m_password =
                     string.IsNullOrEmpty(m_inPassword.text)
                         ? "1234"
-                        : m_inPassword.text.Trim());
+                        : m_inPassword.text.Trim();
             }
             else
             {

@@ -47,7 +47,7 @@ namespace Game.Tests
             {
                 h.SignIn("bob", "");
                 Assert.True(h.RunUntilState<GS_Lobby>());
-                Assert.Equal("1234", PlayerPrefs.GetString("CK_USER_PW"));
+                Assert.DoesNotContain("CK_USER_PW", File.ReadAllText(Path.Combine(Application.persistentDataPath, "PlayerPrefs.json")));
                 Assert.Empty(Singleton<MenuLobby>.ins.m_loginMessage);
             }
         }
@@ -63,6 +63,7 @@ namespace Game.Tests
                 Singleton<MenuMessageBox>.ins.OnClickOK();
                 Assert.True(login.m_tabUsrPwd.isChecked);
                 Assert.Equal("alice", login.m_inUserName.text);
+                Assert.Equal("wrong", login.m_inPassword.text);
                 Assert.IsType<GS_Startup>(h.Game.CurState);
             }
         }

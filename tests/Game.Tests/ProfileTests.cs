@@ -87,10 +87,16 @@ namespace Game.Tests
             AssertNear(now.AddSeconds(-10), p.dtUseAPTime);
             Assert.False(p.UseAP(11));
             Assert.Equal(10, p.AP);
+            p.AP = 70;                                      // above the maximum of 50, from items
+            Assert.True(p.UseAP(15));
+            Assert.Equal(55, p.AP);
+            Assert.True(p.UseAP(55));
+            Assert.Equal(0, p.AP);
+            AssertNear(now, p.dtUseAPTime);
         }
 
         [Fact]
-        public void SweepPointsRefillADayAfterLastUseInCN()
+        public void SweepPointsRefillADayAfterTheUseFromFullAndAreSpentAsShownInCN()
         {
             Assert.Equal("CN", StaticConfigure.APP_REAGION);
             DateTime next = DateTime.MinValue, full = DateTime.MinValue;
@@ -101,6 +107,16 @@ namespace Game.Tests
             p.dtUseSweepPointTime = ServerTime.Now.AddHours(-25);
             Assert.Equal(5, p.CurSweepPoint);
             Assert.True(p.IsSweepPointFull(ref next, ref full));
+
+            Assert.True(p.UseSweepPoint(2));                 // from full: the day starts now
+            Assert.Equal(3, p.CurSweepPoint);
+            AssertNear(ServerTime.Now, p.dtUseSweepPointTime);
+            DateTime dayStart = ServerTime.Now.AddHours(-2);
+            p.dtUseSweepPointTime = dayStart;
+            Assert.True(p.UseSweepPoint(3));                 // within the day: the three shown; the day stays
+            Assert.Equal(0, p.CurSweepPoint);
+            Assert.Equal(dayStart, p.dtUseSweepPointTime);
+            Assert.False(p.UseSweepPoint(1));
         }
 
         [Theory]

@@ -20,6 +20,10 @@ namespace Game.Tests
             info.SetPVPInfo(801, new[] { rival, new PVPEntity { nDBID = 2, nMaidID0 = 3001 } });
             Assert.True(info.IsValid(801));
             Assert.NotNull(info.GetRandomPVPEntity());
+            var stream = new System.IO.MemoryStream();
+            ProtoBuf.Serializer.Serialize(stream, new PVPEntity { nLv = 42, nMaidID0 = 3020 });
+            PVPEntity copy = stream.ToArray().FromProtoBuff<PVPEntity>();
+            Assert.Equal(new[] { 42, 3020 }, new[] { copy.nLv, copy.nMaidID0 });
 
             List<BattleUnit> units = rival.CachedBattleUnits;
             Assert.Equal(new[] { 1, 3, 5 }, units.Select(u => u.m_position));   // slot 1 empty; the guard NPC at 5
@@ -89,6 +93,8 @@ namespace Game.Tests
             info.SetPVPInfo(801, new[] { new PVPEntity { nDBID = 4 } });
             Assert.Equal(4, info.GetRandomPVPEntity().nDBID);
             Assert.Equal(4, info.GetRandomPVPEntity().nDBID);   // a single opponent comes again
+            info.SetPVPInfo(801, new[] { new PVPEntity { nDBID = 4 }, new PVPEntity { nDBID = 4 } });
+            Assert.Equal(4, info.GetRandomPVPEntity().nDBID);   // so do two entries of the last one
         }
 
         [Fact]

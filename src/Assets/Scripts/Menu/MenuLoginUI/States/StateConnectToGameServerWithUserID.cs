@@ -27,7 +27,7 @@ namespace Assets.Scripts.Menu.MenuLoginUI.States
                         credentials = new JsonObject
                         {
                             { "username", PlayerPrefs.GetString("CK_USER_NAME") },
-                            { "password", PlayerPrefs.GetString("CK_USER_PW") }
+                            { "password", Parent.GetContainer<UIMenuLogin>().m_password }
                         };
                     }
                     MonoSingleton<WWWConnect>.ins.Connect(serverURL, credentials, OnConnected);

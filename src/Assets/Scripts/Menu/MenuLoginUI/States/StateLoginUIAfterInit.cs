@@ -20,7 +20,7 @@ namespace Assets.Scripts.Menu.MenuLoginUI.States
                     {
                         Parent.GetContainer<UIMenuLogin>().m_tabServerList.isChecked = false;
                         Parent.GetContainer<UIMenuLogin>().m_inUserName.text = PlayerPrefs.GetString("CK_USER_NAME");
-                        Parent.GetContainer<UIMenuLogin>().m_inPassword.text = PlayerPrefs.GetString("CK_USER_PW");
+                        Parent.GetContainer<UIMenuLogin>().m_inPassword.text = Parent.GetContainer<UIMenuLogin>().m_password;
                         Parent.GetContainer<UIMenuLogin>().m_tabUsrPwd.isChecked = true;
                     }
                     else
