@@ -727,7 +727,7 @@ public class BattleRandom
     private const int IR = 2836;
     private const int NTAB = 32;
     /// <summary>
-    /// NDIV is 1 + 2147483646 / 32 = 67108865, so dividing any state below IM by it gives a table
+    /// NDIV is 1 + 2147483646 / 32 = 67108864, so dividing any state below IM by it gives a table
     /// index from 0 to 31.
     /// </summary>
     private const int NDIV = (1 + (IM - 1) / NTAB);
