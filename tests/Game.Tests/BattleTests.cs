@@ -13,7 +13,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void Job15_TestReportUnitsWithTheirConfiguration()
+        public void TestReportUnitsWithTheirConfiguration()
         {
             BattleLog log = BattleLog.TestReport;
             log.m_init.Init();

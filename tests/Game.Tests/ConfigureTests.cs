@@ -16,7 +16,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void Job11_BundledConfigurationLoadsAndCreateByBytesReplacesIt()
+        public void BundledConfigurationLoadsAndCreateByBytesReplacesIt()
         {
             // The bundled files are the ones the committed command makes from the readable source.
             string resources = Path.Combine(Sample.Root, "src", "Assets", "Resources");

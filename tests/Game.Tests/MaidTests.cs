@@ -13,7 +13,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void Job14_MaidNpcAndBossFigures()
+        public void MaidNpcAndBossFigures()
         {
             BattleUnit grace = MaidInfo.Create(1, 3020, 60, 2, 0).GetBattleUnit(1, 0, 1, E_BattleUnitType.Leader);
             Assert.Equal(9000, grace.m_maxHealth);
@@ -123,7 +123,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void Job23_NatureAdvantageAndIcons()
+        public void NatureAdvantageAndIcons()
         {
             E_MaidNature grace = Sample.Maid(3020).Nature, alice = Sample.Maid(3001).Nature;   // Gas, Solid
             Assert.Equal(0.5f, grace.GetNatureFactor(alice));

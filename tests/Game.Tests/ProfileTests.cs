@@ -20,7 +20,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void Job12_StaminaVipMonthlyAndSlots()
+        public void StaminaVipMonthlyAndSlots()
         {
             DateTime now = ServerTime.Now;
             var p = new ProfileInfo
@@ -147,7 +147,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void Job13_CollectionBookAndAlchemy()
+        public void CollectionBookAndAlchemy()
         {
             var p = new ProfileInfo { Aexp = 350, alchemyformation = new long[] { 11, 12, 13, 14, 21, 22, 23, 24, 31, 32 } };
             MaidConfigure grace = Sample.Maid(3020);

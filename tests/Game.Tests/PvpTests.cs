@@ -13,7 +13,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void Job16_OpponentsTheirUnitsAndTheGuard()
+        public void OpponentsTheirUnitsAndTheGuard()
         {
             var rival = new PVPEntity { nDBID = 1, sName = "Rival", nMaidID0 = 3020, nMaidLv0 = 60, nMaidForm0 = 2, nMaidID2 = 3012, nMaidLv2 = 45, nMaidNPC = 9001, nMaidNPC_times = 2 };
             var info = new PVPInfo();

@@ -19,7 +19,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void Job17_RewardLists()
+        public void RewardLists()
         {
             // slot 2 has no count and slot 3 no type; slot 1 (money, item 0) counts; slot 5 closes the gap
             Assert.Equal(new[] { "1/701/2", "2/0/1000", "1/703/1" }, Text(StaticConfigure.ins.bulletinRewards[0].RewardList));
@@ -37,7 +37,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void Job18_MissionAndBranchLeadToDialoguesBattlesAndConditions()
+        public void MissionAndBranchLeadToDialoguesBattlesAndConditions()
         {
             MissionConfigure mission = StaticConfigure.ins.missions.Find(x => x.id == 201);
             Assert.Equal(20101, mission.GetDialogIdByIndex(1));

@@ -13,7 +13,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void Job19_BroadcastNoticeNamesTheMaid()
+        public void BroadcastNoticeNamesTheMaid()
         {
             var notice = new RequestGetBroadcastResp { content = "Congratulations! #TYPE:1#MAID_ID:3020# joined the mansion." };
             Assert.Equal("Congratulations! Grace joined the mansion.", notice.Content);
@@ -31,7 +31,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void Job20_DialogueLinesByCareer()
+        public void DialogueLinesByCareer()
         {
             SectionContentConf[] lines = StaticConfigure.ins.sectionContents.FindAll(x => x.SectionId == 1001);
             Assert.Equal(new[] { "Welcome home, master.", "A knight's path, then. Follow me.", "Let us begin." },
@@ -49,7 +49,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void Job21_SignatureAndPhrases()
+        public void SignatureAndPhrases()
         {
             PlayerDetails details = JSonReader.Read<PlayerDetails>("{ \"signature\": \"\", \"tsukkomi\": \"Hi!\\t\\tBye!\" }");
             Assert.Equal(new[] { "Hi!", "Not bad.", "Bye!" }, details.Spells);

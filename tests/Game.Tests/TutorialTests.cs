@@ -8,7 +8,7 @@ namespace Game.Tests
     public class TutorialTests
     {
         [Fact]
-        public void Job22_StepsFromTheBundledList()
+        public void StepsFromTheBundledList()
         {
             TutorialLib lib = TutorialLib.ins;
             Assert.Equal(new[] { "1", "2", "3" }, lib.m_tutorialList.Select(t => t.m_data.m_id));
