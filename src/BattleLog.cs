@@ -687,7 +687,7 @@ public class BattleLog
             s_testReport.m_init.m_team1Init = new BattleInitTeam();
             s_testReport.m_init.m_team1Init.m_fighters = new BattleInitFighter[]
             {
-                new BattleInitFighter{m_maidID = 3020, m_maidLV = 35, m_form = 2, m_type = 4},
+                new BattleInitFighter{m_maidID = 3020, m_maidLV = 35, m_form = 2, m_type = (int)E_BattleUnitType.Leader},
                 new BattleInitFighter{m_maidID = 3012, m_maidLV = 32, m_form = 2, m_pos = 1, },
                 new BattleInitFighter{m_maidID = 3001, m_maidLV = 35, m_form = 2, m_pos = 2, },
                 new BattleInitFighter{m_maidID = 3014, m_maidLV = 30, m_form = 2, m_pos = 3, },
@@ -697,7 +697,7 @@ public class BattleLog
             s_testReport.m_init.m_team2Init = new BattleInitTeam();
             s_testReport.m_init.m_team2Init.m_fighters = new BattleInitFighter[]
             {
-                new BattleInitFighter{m_maidID = 3010, m_maidLV = 32, m_form = 2, m_pos = 5, m_type = 4},
+                new BattleInitFighter{m_maidID = 3010, m_maidLV = 32, m_form = 2, m_pos = 5, m_type = (int)E_BattleUnitType.Leader},
                 new BattleInitFighter{m_maidID= 3008, m_maidLV = 30, m_form = 2, m_pos = 6, },
                 new BattleInitFighter{m_maidID = 3021, m_maidLV = 30, m_form = 2, m_pos = 7, },
                 new BattleInitFighter{m_maidID = 3012, m_maidLV = 32, m_form = 2, m_pos = 8, },

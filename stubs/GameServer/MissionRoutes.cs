@@ -40,15 +40,15 @@ namespace GameServer
             {
                 if (mission.GetDialogIdByIndex(slot) != 0)
                 {
-                    entities.Add(new EntityData { state = slot, type = mission.type == (int)E_EntityType.Type_Newbie ? 5 : 1, value = mission.GetDialogIdByIndex(slot) });
+                    entities.Add(new EntityData { state = slot, type = mission.type == (int)E_EntityType.Type_Newbie ? (int)E_EntityType.Type_Newbie : (int)E_EntityType.Type_Dialog, value = mission.GetDialogIdByIndex(slot) });
                 }
                 if (mission.type == (int)E_EntityType.Type_Battle && mission.GetBattleIdByIndex(slot) != 0)
                 {
-                    entities.Add(new EntityData { state = slot, type = 2, boss = mission.GetBattleIdByIndex(slot) });
+                    entities.Add(new EntityData { state = slot, type = (int)E_EntityType.Type_Battle, boss = mission.GetBattleIdByIndex(slot) });
                 }
                 if (mission.type == (int)E_EntityType.Type_Explore && slot == 1)
                 {
-                    entities.Add(new EntityData { state = slot, type = 3, level = mission.chapter, stage = mission.section });
+                    entities.Add(new EntityData { state = slot, type = (int)E_EntityType.Type_Explore, level = mission.chapter, stage = mission.section });
                 }
             }
             m_entities = entities.ToArray();

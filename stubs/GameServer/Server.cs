@@ -188,7 +188,7 @@ namespace GameServer
         public static JsonObject Ok()
         {
             JsonObject o = new JsonObject();
-            o["code"] = 200;
+            o["code"] = JsonObjectExtension.SUCCESS_CODE;
             return o;
         }
 
