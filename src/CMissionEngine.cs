@@ -177,8 +177,8 @@ public class CMissionEngine
 		else
 		{
 			Debug.Log("CMissionEngine.EnterMissionMenu");
-			SimpleJson.JsonObject j = new SimpleJson.JsonObject();
-			WWWConnect.ins.Request("area.missionHandler.getMissionInfo", j, E_SignalType.OnMissionInfo, OnMissionInfo);
+			SimpleJson.JsonObject json = new SimpleJson.JsonObject();
+			WWWConnect.ins.Request("area.missionHandler.getMissionInfo", json, E_SignalType.OnMissionInfo, OnMissionInfo);
 		}
 	}
 
@@ -204,27 +204,27 @@ public class CMissionEngine
 		else if( m_missionInfo.state == 0)
 		{
 			MissionConfigure missionConfigure = StaticConfigure.ins.missions.Find(x => (x.id == m_missionInfo.missionId));
-			string con = string.Empty;
+			string lockText = string.Empty;
 
 			if(missionConfigure.ConditionItems.Length > 0)
 			{
-				string tmp = string.Empty;
+				string itemNames = string.Empty;
 				foreach (ItemConfigure item in missionConfigure.ConditionItems) {
-					if (!string.IsNullOrEmpty(tmp))
-						tmp += " ";
-					tmp += Localization.instance.Get(item.ItemName);
+					if (!string.IsNullOrEmpty(itemNames))
+						itemNames += " ";
+					itemNames += Localization.instance.Get(item.ItemName);
 				}
 				// With items, the lock text gets the level and the item names joined by single
 				// spaces, for example "12" and "Key Gem"; without items only the level is filled
 				// in.
-				con = string.Format(Localization.instance.Get("Mission_Lock2"), missionConfigure.condition_level, tmp);
+				lockText = string.Format(Localization.instance.Get("Mission_Lock2"), missionConfigure.condition_level, itemNames);
 			}
 			else
 			{
-				con = string.Format(Localization.instance.Get("Mission_Lock1"), missionConfigure.condition_level);
+				lockText = string.Format(Localization.instance.Get("Mission_Lock1"), missionConfigure.condition_level);
 			}
 
-			Singleton<MenuMission>.ins.SetMissionState(false, string.Empty, true, con);
+			Singleton<MenuMission>.ins.SetMissionState(false, string.Empty, true, lockText);
 		}
 		else
 		{
@@ -250,7 +250,7 @@ public class CMissionEngine
 			{
 				EntityData entityData = new EntityData();
 				entityData.state = i;
-				entityData.type = 1;
+				entityData.type = (int)E_EntityType.Type_Dialog;
 				entityData.value = dialog;
 				entityDataList.Add(entityData);
 			}
@@ -272,7 +272,7 @@ public class CMissionEngine
 			{
 				EntityData entityData = new EntityData();
 				entityData.state = i;
-				entityData.type = 1;
+				entityData.type = (int)E_EntityType.Type_Dialog;
 				entityData.value = dialog;
 				entityDataList.Add(entityData);
 			}
@@ -282,7 +282,7 @@ public class CMissionEngine
 			{
 				EntityData entityData = new EntityData();
 				entityData.state = i;
-				entityData.type = 2;
+				entityData.type = (int)E_EntityType.Type_Battle;
 				entityData.boss = battle;
 				entityDataList.Add(entityData);
 			}
@@ -303,7 +303,7 @@ public class CMissionEngine
 			{
 				EntityData entityData = new EntityData();
 				entityData.state = i;
-				entityData.type = 5;
+				entityData.type = (int)E_EntityType.Type_Newbie;
 				entityData.value = newbie;
 				entityDataList.Add(entityData);
 			}
@@ -428,13 +428,13 @@ public class CMissionEngine
 	public static void StaticFinishEntityHandlerWithStateChange()
 	{
 		Singleton<MenuMission>.ins.Show();
-		Debug.Log("CMissionEngine.StaticFinishEntityHandler");;
+		Debug.Log("CMissionEngine.StaticFinishEntityHandler");
 		PlayerInfoManager.ins.MissionEngine.FinishEntityHandler();
 	}
 
 	public static void StaticFinishEntityHandler()
 	{
-		Debug.Log("CMissionEngine.StaticFinishEntityHandler");;
+		Debug.Log("CMissionEngine.StaticFinishEntityHandler");
 		PlayerInfoManager.ins.MissionEngine.FinishEntityHandler();
 	}
 	
@@ -443,7 +443,7 @@ public class CMissionEngine
 	/// </summary>
 	public static void StaticFinishBattleHandler(BattleLog battleLog)
 	{
-		Debug.Log("CMissionEngine.StaticFinishEntityHandler");;
+		Debug.Log("CMissionEngine.StaticFinishEntityHandler");
 		PlayerInfoManager.ins.MissionEngine.FinishEntityHandler();
 	}
 	
@@ -472,7 +472,7 @@ public class CMissionEngine
 		}
 		else
 		{
-			Debug.Log("CMissionEngine.FinishEntityHandler");;
+			Debug.Log("CMissionEngine.FinishEntityHandler");
 			if (m_wait4callback)
 			{
 				m_wait4callback = false;
@@ -610,7 +610,7 @@ public class CMissionEngine
 	{
 		ArrayList entityDataList = null;
 
-		if (missionConfigure.type != 5)
+		if (missionConfigure.type != (int)E_EntityType.Type_Newbie)
 		{
 			entityDataList = CreateMissionDialogEntityList(missionConfigure, 1);
 		}
