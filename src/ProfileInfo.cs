@@ -176,17 +176,17 @@ public class ProfileInfo
 								// This scans from the last entry backwards, so the highest-indexed
 								// tier that either the VIP level or the player level unlocks
 								// supplies the AP bonus. No match adds 0.
-								int nextAP = 0;
+								int apPlus = 0;
 								for (int i = StaticConfigure.ins.playerAPs.Length - 1; i >= 0; i--)
 								{
 									PlayerAPConfigure apCfg = StaticConfigure.ins.playerAPs[i];
 									if (vipLv >= apCfg.unlockVIPLv || lv >= apCfg.unlockLv)
 									{
-										nextAP = apCfg.apPlus;
+										apPlus = apCfg.apPlus;
 										break;
 									}
 								}
-								return StaticConfigure.ins.playerAttr.maxAP + nextAP;
+								return StaticConfigure.ins.playerAttr.maxAP + apPlus;
 							}
 						}
 	public int MaxBP	{
@@ -311,20 +311,20 @@ public class ProfileInfo
 
 	public int NextAlchemyLevelExp()
 	{
-		var alchemyPotExpPlus = 0;
+		var nextExp = 0;
 
 		if (AlchemyLevel() >= 1 && AlchemyLevel() < Global.ALCHEMY_LEVEL_MAX)
 		{
 			// Below the max level, this returns the threshold of the next level. At the max level,
 			// it returns the current level's threshold. Level 0 or out of range returns 0.
-			alchemyPotExpPlus = StaticConfigure.ins.alchemyExp.Find(x => x.Level == AlchemyLevel() + 1).NextExp;
+			nextExp = StaticConfigure.ins.alchemyExp.Find(x => x.Level == AlchemyLevel() + 1).NextExp;
 		}
 		else if (AlchemyLevel() == Global.ALCHEMY_LEVEL_MAX)
 		{
-			alchemyPotExpPlus = StaticConfigure.ins.alchemyExp.Find(x => x.Level == AlchemyLevel()).NextExp;
+			nextExp = StaticConfigure.ins.alchemyExp.Find(x => x.Level == AlchemyLevel()).NextExp;
 		}
 		
-		return alchemyPotExpPlus;
+		return nextExp;
 	}
 
 	public int AlchemyLevel()
@@ -424,13 +424,13 @@ public class ProfileInfo
 		const int BIT_CLEAR_MASK = 0x03;
 
 		var mid = maidConf.collectId - 1;
-		var p = mid/ARRAY_ITEM_SIZE;
-		var q = (mid%ARRAY_ITEM_SIZE)*CHUNK_BITS;
+		var arrayIndex = mid/ARRAY_ITEM_SIZE;
+		var singleIndex = (mid%ARRAY_ITEM_SIZE)*CHUNK_BITS;
 
 		// Even a read may grow and reallocate collection.
-		EnsureCollectionLength(p);
+		EnsureCollectionLength(arrayIndex);
 
-		return (collection[p] & ((uint)BIT_CLEAR_MASK << q)) >> q;
+		return (collection[arrayIndex] & ((uint)BIT_CLEAR_MASK << singleIndex)) >> singleIndex;
 	}
 
 	public bool IsCollected(MaidConfigure maidConf, int form)

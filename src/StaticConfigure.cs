@@ -88,12 +88,12 @@ public class StaticConfigure
 	public static void CreateByBytes(byte[] bytes)
 	{
 		// Decompression has to come before parsing, because the resource is stored compressed.
-		byte[] jsonBytes = CLZF2.Decompress(bytes);
+		byte[] protoBytes = CLZF2.Decompress(bytes);
 		// The decompressed bytes are read as a protobuf message, so the decoded type must match
 		// the writer's contract field for field. Each member's ProtoMember number, not its place
 		// in this file, decides where its data goes. Renumbering or reusing a number silently puts
 		// data into the wrong table.
-		_instance = jsonBytes.FromProtoBuff<StaticConfigure>();
+		_instance = protoBytes.FromProtoBuff<StaticConfigure>();
 		// Logs the version stored in the data so that a build can be matched to its config. This
 		// runs after _instance is assigned.
 		Debug.LogWarning("Configure version: "+_instance.version);

@@ -140,8 +140,8 @@ public class SectionContentConf
             string ws = Content.Length - 1 > pos ? Content.Substring(pos + 1) : string.Empty;
             // The test is a substring check, not a split; for example career 1 matches the list
             // "12" and the key becomes "key@1".
-            string language = ws.Contains(career.ToString()) ? localizeKey + "@" + career.ToString() : localizeKey;
-            return Localization.instance.Get(language);
+            string key = ws.Contains(career.ToString()) ? localizeKey + "@" + career.ToString() : localizeKey;
+            return Localization.instance.Get(key);
         }
     }
 }

@@ -43,14 +43,14 @@ namespace Assets.Scripts.Menu.MenuLoginUI.States
                         return;
                     }
 
-                    int rand;
-                    if (!Int32.TryParse(MobageClient.Instance.UserId, out rand))
+                    int userId;
+                    if (!Int32.TryParse(MobageClient.Instance.UserId, out userId))
                     {
-                        rand = 0;
+                        userId = 0;
                     }
                     if (MobageClient.Instance.ServersInfo != null && MobageClient.Instance.ServersInfo.Count > 0)
                     {
-                        int index = (rand % MobageClient.Instance.ServersInfo.Count);
+                        int index = (userId % MobageClient.Instance.ServersInfo.Count);
                         ServerInfo serverInfo = MobageClient.Instance.ServersInfo[index];
                         if (MobageClient.Instance.SetIPAndPortFromServersList(serverInfo.id))
                         {
