@@ -95,8 +95,7 @@ public class UIMenuLogin : MenuRootController
         var server = MobageClient.Instance.GetServerInfoFromName(serverName);
         if (server != null)
         {
-            string id = server.id;
-            if (MobageClient.Instance.SetIPAndPortFromServersList(id))
+            if (MobageClient.Instance.SetIPAndPortFromServersList(server.id))
             {
                 m_lbServerName.text = server.name;
                 PlayerPrefs.SetString("SELECTED_SERVER", server.id);

@@ -65,7 +65,7 @@ namespace Assets.Scripts.Menu.MenuLoginUI.States
                 {
                     m_message = string.Format(Localization.instance.Get("MSG_Monthly"),
                      monthlySpan.LocalizedShortString()),
-                    m_onClose = new Action<bool>((flag) =>
+                    m_onClose = (flag) =>
                     {
                         if (flag)
                         {
@@ -73,7 +73,7 @@ namespace Assets.Scripts.Menu.MenuLoginUI.States
                                 null);
 
                         }
-                    })
+                    }
                 });
             }
             Parent.Arouse(typeof(StateGoToLobby));

@@ -14,7 +14,7 @@ namespace Assets.Scripts.Menu.MenuLoginUI.States
                     Singleton<MenuConnecting>.ins.Hide();
                     Parent.GetContainer<UIMenuLogin>().StartLoginUI.SetActive(true);
                     MonoSingleton<AudioManager>.ins.PlayBGM("BGM_Login");
-                    Parent.GetContainer<UIMenuLogin>().m_lbVersion.text = "Ver " + "1.7.5";
+                    Parent.GetContainer<UIMenuLogin>().m_lbVersion.text = "Ver 1.7.5";
                     if (StaticConfigure.APP_REAGION != "CN")
                     {
                         Parent.GetContainer<UIMenuLogin>().m_bottomBar.SetActive(false);

@@ -63,13 +63,13 @@ namespace Assets.Scripts.Menu.MenuLoginUI.States
             }
             else
             {
-                TextAsset data = (TextAsset)Resources.Load("BundleInfo.bytes".Replace(".bytes", string.Empty));
+                TextAsset data = (TextAsset)Resources.Load("BundleInfo");
                 if (data != null)
                 {
                     File.WriteAllBytes(CKResMgr.BUNDLE_LOCAL_PATH_ROOT + "BundleInfo.bytes", data.bytes);
                     Resources.UnloadAsset(data);
                 }
-                data = (TextAsset)Resources.Load("BundleVersion.txt".Replace(".txt", string.Empty));
+                data = (TextAsset)Resources.Load("BundleVersion");
                 if (data != null)
                 {
                     File.WriteAllText(CKResMgr.BUNDLE_LOCAL_PATH_ROOT + "BundleVersion.txt", data.text);

@@ -61,13 +61,13 @@ namespace Assets.Scripts.Menu.MenuLoginUI.States
             }
             else
             {
-                TextAsset data = (TextAsset)Resources.Load("Configure.bytes".Replace(".bytes", string.Empty));
+                TextAsset data = (TextAsset)Resources.Load("Configure");
                 if (data != null)
                 {
                     File.WriteAllBytes(CKResMgr.BUNDLE_LOCAL_PATH_ROOT + "Configure.bytes", data.bytes);
                     Resources.UnloadAsset(data);
                 }
-                data = (TextAsset)Resources.Load("ConfigureVersion.txt".Replace(".txt", string.Empty));
+                data = (TextAsset)Resources.Load("ConfigureVersion");
                 if (data != null)
                 {
                     File.WriteAllText(CKResMgr.BUNDLE_LOCAL_PATH_ROOT + "ConfigureVersion.txt", data.text);
